@@ -39,6 +39,11 @@ public class AdsManager : MonoBehaviour
         {
             _instance = this;
             DontDestroyOnLoad(this);
+            // Start the ad networks once, before any Loading asks for an ad.
+            RequestInterstitial();
+            InitUnityadd("INSERT_UNITY_ADS_GAME_ID_HERE");
+            InitHeyzapp("INSERT_HEYZAP_PUBLISHER_ID_HERE");
+            InitStartApp();
         }
         else if (this != _instance)
         {

@@ -480,17 +480,16 @@ public class FPSInputController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Runs on every OnGUI pass while game over is shown. This means the ad call, the end time and
-	/// the PlayerPrefs writes below repeat each frame.
+	/// Runs on every OnGUI pass while game over is shown. This means the end time and the
+	/// PlayerPrefs writes below repeat each frame; OnGUI shows its one ad.
 	/// </summary>
 	void ShowGameOverDialog()
 	{
 		GameOverDialog=true;
 		
-		AdsManager.Instance.ShowUnityaddAndHeyzappAndAdmob();
 		GameManager.LevelEndTime=(int)Time.time;
-		string score1="Enemies Killed : "+SceneManager.targetToBeKilled;
-		string score2="No of Enemies : "+Status.targetsKilled;
+		string score1="Enemies Killed : "+Status.targetsKilled;
+		string score2="No of Enemies : "+SceneManager.targetToBeKilled;
 		string score3="Time Taken     : "+(GameManager.LevelEndTime-GameManager.LevelStartTime).ToString()+" secs";
 		string score4="Score              :  0";
 		string score5="Total Score     : " + GameManager.TotalScore;
