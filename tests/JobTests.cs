@@ -160,9 +160,11 @@ public class JobTests : Play
 	{
 		ToLevel("City", "One");
 		Status[] targets = Find("Targets1").GetComponentsInChildren<Status>(true);
-		Shoot();
+		for (int frame = 0; frame < 10; frame++)
+			Press("FireOff");
+		Frames(20);
 		Assert.Equal(50f, targets[0].health);
-		Frames(30);
+		Frames(40);
 		Assert.Equal(90f, GameManager.Health);
 		Shoot();
 		Assert.False(targets[0].gameObject.activeSelf);
@@ -188,10 +190,12 @@ public class JobTests : Play
 		Engine.Frame("Escape");
 		Assert.Equal(1f, Time.timeScale);
 		Press("PauseOff");
+		Assert.Single(Ads());
 		Press("resumeOff");
 		Engine.Frame();
 		Assert.Equal(1f, Time.timeScale);
 		Press("PauseOff");
+		Assert.Single(Ads());
 		Press("storeButtonOff");
 		Assert.True(Shows("storeDialog"));
 		Press("btnNO");
