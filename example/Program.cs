@@ -28,8 +28,8 @@ while (!Engine.quit && (line = Console.ReadLine()) != null)
 				for (int i = int.Parse(word[1]); i > 0 && !Engine.quit; i--)
 					Engine.Frame();
 				break;
-			case "closead" when InterstitialAd.open != null:
-				InterstitialAd.open.Close();
+			case "closead":
+				InterstitialAd.open?.Close();
 				Engine.Frame();
 				break;
 			case "show":
