@@ -98,12 +98,12 @@ public static class Scenes
 	// AdsManager that has it, then one frame.
 	public static void Tap(string method)
 	{
-		MonoBehaviour script = new MonoBehaviour[] { Object.FindObjectOfType<MainMenuu>(), Object.FindObjectOfType<ShowAds>(), Object.FindObjectOfType<AdsManager>() }
-			.FirstOrDefault(s => s != null && s.GetType().GetMethod(method, Type.EmptyTypes) != null);
-		if (script == null)
+		var button = new MonoBehaviour[] { Object.FindObjectOfType<MainMenuu>(), Object.FindObjectOfType<ShowAds>(), Object.FindObjectOfType<AdsManager>() }
+			.Where(s => s != null).Select(s => (script: s, handler: s.GetType().GetMethod(method, Type.EmptyTypes))).FirstOrDefault(b => b.handler != null);
+		if (button.handler == null)
 			Console.WriteLine("no button " + method);
 		else
-			Engine.Call(script, script.GetType().GetMethod(method, Type.EmptyTypes));
+			Engine.Call(button.script, button.handler);
 		Engine.Frame();
 	}
 
