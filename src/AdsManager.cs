@@ -67,7 +67,7 @@ public class AdsManager : MonoBehaviour
         // Register for ad events.
         bannerView.OnAdLoaded += HandleAdLoaded;
         bannerView.OnAdFailedToLoad += HandleAdFailedToLoad;
-        bannerView.OnAdLoaded += HandleAdOpened;
+        bannerView.OnAdOpening += HandleAdOpened;
         bannerView.OnAdClosed += HandleAdClosed;
         bannerView.OnAdLeavingApplication += HandleAdLeftApplication;
         
@@ -91,7 +91,7 @@ public class AdsManager : MonoBehaviour
         // Register for ad events.
         bannerView.OnAdLoaded += HandleAdLoaded;
         bannerView.OnAdFailedToLoad += HandleAdFailedToLoad;
-        bannerView.OnAdLoaded += HandleAdOpened;
+        bannerView.OnAdOpening += HandleAdOpened;
         bannerView.OnAdClosed += HandleAdClosed;
         bannerView.OnAdLeavingApplication += HandleAdLeftApplication;
 
@@ -115,7 +115,7 @@ public class AdsManager : MonoBehaviour
         // Register for ad events.
         bannerView.OnAdLoaded += HandleAdLoaded;
         bannerView.OnAdFailedToLoad += HandleAdFailedToLoad;
-        bannerView.OnAdLoaded += HandleAdOpened;
+        bannerView.OnAdOpening += HandleAdOpened;
         bannerView.OnAdClosed += HandleAdClosed;
         bannerView.OnAdLeavingApplication += HandleAdLeftApplication;
         
@@ -139,7 +139,7 @@ public class AdsManager : MonoBehaviour
         // Register for ad events.
         bannerView.OnAdLoaded += HandleAdLoaded;
         bannerView.OnAdFailedToLoad += HandleAdFailedToLoad;
-        bannerView.OnAdLoaded += HandleAdOpened;
+        bannerView.OnAdOpening += HandleAdOpened;
         bannerView.OnAdClosed += HandleAdClosed;
         bannerView.OnAdLeavingApplication += HandleAdLeftApplication;
         
@@ -188,6 +188,7 @@ public class AdsManager : MonoBehaviour
     public void HideBannner()
     {
         bannerView.Hide();
+        bannerView.Destroy();
         bannerView = null;
     }
 
@@ -478,6 +479,7 @@ public class AdsManager : MonoBehaviour
         {
             Application.LoadLevel(Application.loadedLevel + 1);
         }
+        interstitial.Destroy();
         RequestInterstitial (InterstitialId);
     }
 

@@ -231,7 +231,7 @@ public class FPSInputController : MonoBehaviour
 			}
 			GamePauseDialog =!GamePauseDialog;
 		}
-		if (!GameOverDialog) 
+		if (!GameOverDialog && !GamePauseDialog && !LevelClearedDialog) 
 		{
 
 			// Aiming is read from drags in the move area.
@@ -346,7 +346,8 @@ public class FPSInputController : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Draws the HUD every OnGUI pass. It also writes the current score to "Score1" each time.
+	/// Draws the HUD every OnGUI pass. It also writes the current score to "Score1" each time it
+	/// beats the saved best.
 	/// </summary>
 	void ShowHud()
 	{
@@ -358,7 +359,8 @@ public class FPSInputController : MonoBehaviour
 		GUI.Label (new Rect(w*0.91f,h*0.04f, w*0.2f,w*0.08f),(Status.targetsKilled+"/"+SceneManager.targetToBeKilled),MainGUI);
 		GUI.DrawTexture (TimerRect,(Texture)TimerTex);
 		GUI.Label (new Rect(w*0.12f,h*0.04f, w*0.2f,w*0.08f),GameManager.MyTotalScore.ToString(),MainGUI);
-		PlayerPrefs.SetInt("Score1",GameManager.MyTotalScore);
+		if(GameManager.MyTotalScore > PlayerPrefs.GetInt("Score1"))
+			PlayerPrefs.SetInt("Score1",GameManager.MyTotalScore);
 		MainGUI.fontSize=GetFontSize(35);
 		
 		//start timer
@@ -381,7 +383,7 @@ public class FPSInputController : MonoBehaviour
 		}
 		GUI.DrawTexture(new Rect(btnHealthX, btnHealthY*0.95f, btnHealthWidth, btnHealthHeight),clockBG);
 
-		// Pressing Pause also flushes PlayerPrefs so the per-frame "Score1" write is stored.
+		// Pressing Pause also flushes PlayerPrefs so the HUD's "Score1" write is stored.
 		if (GUI.Button(new Rect(w*0.9f,h*0.12f,w*0.07f,h*0.12f),string.Empty,PauseBtnStyle)) 
 		{
 			GamePauseDialog = true;

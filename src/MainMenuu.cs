@@ -18,12 +18,12 @@ public class MainMenuu : MonoBehaviour {
 		// Returning from a level reopens a level grid instead of the main menu. For example,
 		// levelselectd 5 reopens the first grid and 15 reopens the second.
 		if (FPSInputController.isnext) {
-					if (levelselectd < 10) {
+					if (levelselectd <= 10) {
 				
 							mainMenu.SetActive (false);
 							levelselection.SetActive (true);
 							levelselection2.SetActive (false);
-					} else if (levelselectd >= 10) {
+					} else if (levelselectd > 10) {
 				
 							mainMenu.SetActive (false);
 							levelselection.SetActive (false);

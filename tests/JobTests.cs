@@ -126,6 +126,9 @@ public class JobTests : Play
 		Shoot();
 		Assert.True(Shows("1/2") && Shows("10"));
 		Assert.Equal(10, PlayerPrefs.GetInt("Score1"));
+		ToLevel("City", "One", "Score1=50");
+		Shoot();
+		Assert.Equal(50, PlayerPrefs.GetInt("Score1"));
 	}
 
 	[Fact]

@@ -14,9 +14,11 @@ public class RuleTests : Play
 			Shoot();
 		Assert.True(Shows("replayOff") && !Shows("nextOff"));
 		Assert.Equal(11, PlayerPrefs.GetInt("Level11"));
+		FPSInputController.isnext = true;
 		Press("menuOff");
 		CloseAd();
 		Engine.Frame();
+		Assert.True(Find("levelselection").activeSelf && !Find("levelselection2").activeSelf);
 		Assert.False(Find("StageSelectionlocked").activeSelf);
 		Assert.True(Find("level3locked").activeSelf);
 		Assert.False(Find("level4locked").activeSelf);

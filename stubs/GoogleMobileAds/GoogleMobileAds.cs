@@ -38,7 +38,7 @@ namespace GoogleMobileAds.Api
 
 	public class BannerView
 	{
-		public event EventHandler<EventArgs> OnAdLoaded, OnAdClosed, OnAdLeavingApplication;
+		public event EventHandler<EventArgs> OnAdLoaded, OnAdOpening, OnAdClosed, OnAdLeavingApplication;
 		public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
 		AdSize size;
 		AdPosition position;
@@ -62,6 +62,11 @@ namespace GoogleMobileAds.Api
 		public void Hide()
 		{
 			Console.WriteLine("ad: AdMob " + size + " hidden");
+		}
+
+		public void Destroy()
+		{
+			Console.WriteLine("AdMob " + size + " destroyed");
 		}
 	}
 
@@ -101,6 +106,12 @@ namespace GoogleMobileAds.Api
 		{
 			open = null;
 			OnAdClosed?.Invoke(this, EventArgs.Empty);
+		}
+
+		public void Destroy()
+		{
+			loaded = false;
+			Console.WriteLine("AdMob interstitial destroyed");
 		}
 	}
 
