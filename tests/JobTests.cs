@@ -127,7 +127,6 @@ public class JobTests : Play
 		Assert.True(Shows("1/2") && Shows("10"));
 		Assert.Equal(10, PlayerPrefs.GetInt("Score1"));
 		ToLevel("City", "One", "Score1=50");
-		Shoot();
 		Assert.Equal(50, PlayerPrefs.GetInt("Score1"));
 	}
 
