@@ -351,13 +351,13 @@ public class FPSInputController : MonoBehaviour
 	/// </summary>
 	void ShowHud()
 	{
-		GUI.DrawTexture (KillsRect,(Texture)KillsTex);
+		GUI.DrawTexture (KillsRect,KillsTex);
 		// Font sizes scale with the shorter screen side. See GetFontSize.
 		MainGUI.fontSize=GetFontSize(22);
 		
 		
 		GUI.Label (new Rect(w*0.91f,h*0.04f, w*0.2f,w*0.08f),(Status.targetsKilled+"/"+SceneManager.targetToBeKilled),MainGUI);
-		GUI.DrawTexture (TimerRect,(Texture)TimerTex);
+		GUI.DrawTexture (TimerRect,TimerTex);
 		GUI.Label (new Rect(w*0.12f,h*0.04f, w*0.2f,w*0.08f),GameManager.MyTotalScore.ToString(),MainGUI);
 		if(GameManager.MyTotalScore > PlayerPrefs.GetInt("Score1"))
 			PlayerPrefs.SetInt("Score1",GameManager.MyTotalScore);
@@ -505,7 +505,6 @@ public class FPSInputController : MonoBehaviour
 		}
 		if(GameManager.MyTotalScore>PlayerPrefs.GetInt("Score1"))
 		{
-			PlayerPrefs.GetInt("Score1");
 			PlayerPrefs.SetInt("Score1",GameManager.MyTotalScore);
 		}
 		MainGUI.fontSize=GetFontSize(22);
@@ -646,11 +645,8 @@ public class FPSInputController : MonoBehaviour
 		string score4_1="Total Score        : "+score5;
 		string score4_2="Health Added    : +" +CountHealth(CountScore());
 		
-		int TMPscore =PlayerPrefs.GetInt("SCORE",0);	
-		
 		if(GameManager.MyTotalScore > PlayerPrefs.GetInt("Score1"))
 		{
-			PlayerPrefs.GetInt("Score1");
 			PlayerPrefs.SetInt("Score1",GameManager.MyTotalScore);
 		}
 		if (ShowZoomSlider){
