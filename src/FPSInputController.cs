@@ -458,8 +458,8 @@ public class FPSInputController : MonoBehaviour
 			audio.PlayOneShot(clickSound);
 			// Before the store opens, the running total is saved as the best "SCORE" if it is
 			// higher. The store's unlock thresholds read this key.
-			int TMPscore =PlayerPrefs.GetInt("SCORE",0);
-			if(GameManager.TotalScore > TMPscore)
+			int savedScore =PlayerPrefs.GetInt("SCORE",0);
+			if(GameManager.TotalScore > savedScore)
 			{
 				PlayerPrefs.SetInt("SCORE",GameManager.TotalScore);
 				PlayerPrefs.Save();
@@ -496,9 +496,9 @@ public class FPSInputController : MonoBehaviour
 		string score4="Score              :  0";
 		string score5="Total Score     : " + GameManager.TotalScore;
 		
-		int TMPscore =PlayerPrefs.GetInt("SCORE",0);	
+		int savedScore =PlayerPrefs.GetInt("SCORE",0);	
 		// The best "SCORE" includes the level bonus from CountScore on top of TotalScore.
-		if(GameManager.TotalScore+CountScore()>TMPscore)
+		if(GameManager.TotalScore+CountScore()>savedScore)
 		{
 			PlayerPrefs.SetInt("SCORE",(GameManager.TotalScore+CountScore()));	
 			PlayerPrefs.Save();
@@ -695,8 +695,8 @@ public class FPSInputController : MonoBehaviour
 				audio.PlayOneShot(clickSound);
 				GameManager.TotalScore += CountScore();
 				LevelScene.currentScene+=1;
-				SceneManager MyScript = GameObject.Find("SceneManager").GetComponent<SceneManager>();
-				MyScript.changeScene();
+				SceneManager sceneManager = GameObject.Find("SceneManager").GetComponent<SceneManager>();
+				sceneManager.changeScene();
 				FPSmotor.enabled = true;
 				// The health reward is added and then capped at 100. For example, 70 + 40 is
 				// stored as 100.
@@ -831,25 +831,25 @@ public class FPSInputController : MonoBehaviour
 	/// </summary>
 	int CountScore()
 	{
-		int totalEnemy=100-(int)GameManager.Health;
-		int score=(totalEnemy/SceneManager.targetToBeKilled);
-		if(score>10)
+		int damageTaken=100-(int)GameManager.Health;
+		int damagePerTarget=(damageTaken/SceneManager.targetToBeKilled);
+		if(damagePerTarget>10)
 		{
 			return 20;	
 		}
-		else if(score>6)
+		else if(damagePerTarget>6)
 		{
 			return 40;	
 		}
-		else if(score>4)
+		else if(damagePerTarget>4)
 		{
 			return 60;	
 		}
-		else if(score>2)
+		else if(damagePerTarget>2)
 		{
 			return 80;	
 		}
-		else if(score >=1)
+		else if(damagePerTarget >=1)
 		{
 			return 90;	
 		}
