@@ -11,7 +11,7 @@ public class MainMenuu : MonoBehaviour {
 	public GameObject level12locked, level13locked, level14locked, level15locked, level16locked, level17locked, level18locked, level19locked, level20locked;
 	public GameObject StageSelection, levelselection2;
 	public static  int levelselectd, currentstage;
-	private bool issoundon;
+	private bool issoundoff;
 	private int scene;
 	void Awake()
 	{
@@ -124,10 +124,10 @@ public class MainMenuu : MonoBehaviour {
 	void Start()
 	{
 		// With no saved "Sound" key, the sprite and AudioListener.pause are left as they are.
-		// issoundon stays false, so the first tap mutes.
+		// issoundoff stays false, so the first tap mutes.
 		if(!PlayerPrefs.HasKey("Sound"))
 		{
-			issoundon=false;
+			issoundoff=false;
 		}
 		else if(PlayerPrefs.GetInt("Sound")==1)
 		{
@@ -135,9 +135,7 @@ public class MainMenuu : MonoBehaviour {
 			AudioListener.pause=false;
 
 
-			// issoundon is true while audio is muted, and SoundButtonClick relies on that inverted
-			// meaning.
-			issoundon=false;
+			issoundoff=false;
 		}
 		else
 		{
@@ -145,7 +143,7 @@ public class MainMenuu : MonoBehaviour {
 			AudioListener.pause=true;
 
 			
-			issoundon=true;
+			issoundoff=true;
 			
 		}
 		}
@@ -504,20 +502,20 @@ public void help()
 	public void SoundButtonClick()
 	{
 		
-		if(!issoundon)
+		if(!issoundoff)
 		{
 			SoundButton.GetComponent<Image>().sprite=soundoff;
 			// AudioListener.pause pauses all audio in the game, not just the menu.
 			AudioListener.pause=true;
 			PlayerPrefs.SetInt("Sound",0);
-			issoundon=true;
+			issoundoff=true;
 		}
-		else if(issoundon)
+		else if(issoundoff)
 		{
 			SoundButton.GetComponent<Image>().sprite=soundon;
 			PlayerPrefs.SetInt("Sound",1);
 			AudioListener.pause=false;
-			issoundon=false;
+			issoundoff=false;
 			
 		}
 		
