@@ -24,8 +24,8 @@ public class FPSInputController : MonoBehaviour
 	public GUIStyle SliderThumbStyle;
 	public GUISkin SliderSkin;
 	public GUIStyle equipBtnStyle;
-	Rect KillsRect,lblKilledRect,TimerRect,lblTimerRect;
-	Texture2D KillsTex,TimerTex;
+	Rect KillsRect,lblKilledRect,ScoreRect,lblTimerRect;
+	Texture2D KillsTex,ScoreTex;
 	public bool ShowZoomSlider = false;
 	private bool showHud=true;
 	private bool GameOver = false;
@@ -74,13 +74,13 @@ public class FPSInputController : MonoBehaviour
 	public static bool isnext=false;
 	private bool isnextclick=true;
 	
-	float btnHealthX;
-	float btnHealthY;
-	float btnHealthWidth;
-	float btnHealthHeight;
-	Texture clockBG;
-	Texture clockFG;
-	Texture clockFR;
+	float healthBarX;
+	float healthBarY;
+	float healthBarWidth;
+	float healthBarHeight;
+	Texture healthBarFrame;
+	Texture healthBarFill;
+	Texture healthBarLowFill;
 	
 	/// <summary>
 	/// Static fields keep their values across scene loads, so the dialog flags and the time scale
@@ -151,20 +151,20 @@ public class FPSInputController : MonoBehaviour
 		                                 0.8f*h);	
 		
 		KillsRect=new Rect(w*0.79f,h*0.0f,w*0.21f,h*0.1f);
-		TimerRect=new Rect(0f,h*0.0f,w*0.21f,h*0.1f);
+		ScoreRect=new Rect(0f,h*0.0f,w*0.21f,h*0.1f);
 		lblKilledRect=new Rect(w*0.1f,h*0.055f,w*0.2f,w*0.1f);
 		lblTimerRect=new Rect(w*0.8f,h*0.055f,w*0.2f,w*0.1f);
 		KillsTex=Resources.Load("kills")as Texture2D;
-		TimerTex=Resources.Load("score")as Texture2D;
+		ScoreTex=Resources.Load("score")as Texture2D;
 		
-		btnHealthWidth = h * 0.35f;
-		btnHealthHeight = h * 0.043f;
-		btnHealthX = h *0f;
-		btnHealthY = h* 0.15f;
+		healthBarWidth = h * 0.35f;
+		healthBarHeight = h * 0.043f;
+		healthBarX = h *0f;
+		healthBarY = h* 0.15f;
 		
-		clockBG=Resources.Load("barFrame22")as Texture;
-		clockFG=Resources.Load("bar")as Texture;
-		clockFR=Resources.Load("bar4")as Texture;
+		healthBarFrame=Resources.Load("barFrame22")as Texture;
+		healthBarFill=Resources.Load("bar")as Texture;
+		healthBarLowFill=Resources.Load("bar4")as Texture;
 		SliderStyle.normal.background=Resources.Load("SliderBar")as Texture2D;
 		SliderThumbStyle.normal.background=Resources.Load("SliderThumb")as Texture2D;
 		
@@ -357,7 +357,7 @@ public class FPSInputController : MonoBehaviour
 		
 		
 		GUI.Label (new Rect(w*0.91f,h*0.04f, w*0.2f,w*0.08f),(Status.targetsKilled+"/"+SceneManager.targetToBeKilled),MainGUI);
-		GUI.DrawTexture (TimerRect,TimerTex);
+		GUI.DrawTexture (ScoreRect,ScoreTex);
 		GUI.Label (new Rect(w*0.12f,h*0.04f, w*0.2f,w*0.08f),GameManager.MyTotalScore.ToString(),MainGUI);
 		if(GameManager.MyTotalScore > PlayerPrefs.GetInt("Score1"))
 			PlayerPrefs.SetInt("Score1",GameManager.MyTotalScore);
@@ -367,21 +367,21 @@ public class FPSInputController : MonoBehaviour
 		MainGUI.fontStyle=FontStyle.Normal;
 		MainGUI.normal.textColor=Color.white;
 		startTime = (int)Time.timeSinceLevelLoad+1;
-				float myPercent = 0;
+				float fillWidth = 0;
 		// The bar width is Health percent of the frame width, shrunk by 1.12 to fit inside the
 		// frame. For example, at h=720 the frame is 252 px wide, so Health 50 gives 126/1.12 =
 		// 112.5 px.
-		myPercent= (GameManager.Health*btnHealthWidth/100f)/1.12f;
+		fillWidth= (GameManager.Health*healthBarWidth/100f)/1.12f;
 		// Below 15 health the bar is drawn with the other texture at a different vertical offset.
 		if(GameManager.Health <15)
 		{
-			GUI.DrawTexture(new Rect(h*0.03f, btnHealthY+btnHealthY*0.33f, myPercent, btnHealthHeight-btnHealthHeight*1.7f),clockFR);
+			GUI.DrawTexture(new Rect(h*0.03f, healthBarY+healthBarY*0.33f, fillWidth, healthBarHeight-healthBarHeight*1.7f),healthBarLowFill);
 		}
 		else
 		{
-			GUI.DrawTexture(new Rect(h*0.03f, btnHealthY+btnHealthY*0.15f, myPercent, btnHealthHeight-btnHealthHeight*1.7f),clockFG);
+			GUI.DrawTexture(new Rect(h*0.03f, healthBarY+healthBarY*0.15f, fillWidth, healthBarHeight-healthBarHeight*1.7f),healthBarFill);
 		}
-		GUI.DrawTexture(new Rect(btnHealthX, btnHealthY*0.95f, btnHealthWidth, btnHealthHeight),clockBG);
+		GUI.DrawTexture(new Rect(healthBarX, healthBarY*0.95f, healthBarWidth, healthBarHeight),healthBarFrame);
 
 		// Pressing Pause also flushes PlayerPrefs so the HUD's "Score1" write is stored.
 		if (GUI.Button(new Rect(w*0.9f,h*0.12f,w*0.07f,h*0.12f),string.Empty,PauseBtnStyle)) 
