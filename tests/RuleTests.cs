@@ -1,4 +1,4 @@
-// The rules that the jobs rest on: unlock keys, the level bonus, the store's thresholds, the order
+// The rules that the game rests on: unlock keys, the level bonus, the store's thresholds, the order
 // of the menu's Escape branches and the ads' fallback orders.
 using System.Linq;
 using UnityEngine;

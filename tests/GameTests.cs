@@ -1,11 +1,11 @@
-// One test for each job of the game, played from the start's scenes.
+// One test for each thing the game does, played from the start's scenes.
 using System.Linq;
 using GoogleMobileAds.Api;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class JobTests : Play
+public class GameTests : Play
 {
 	[Fact]
 	public void SplashShowsAnInterstitialAndClosingItOpensTheMenuWithOneAdsManager()
